@@ -12,7 +12,7 @@ public class Bird : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        StartCoroutine(test());
+        StartCoroutine(RaiseDifficulty());
 
         // Resets the time scale frozen by the crash, since statics and time scale survive a scene
         // reload.
@@ -61,7 +61,7 @@ public class Bird : MonoBehaviour
     /// Every 15 seconds the flap gets 2 stronger and gravity 0.5 heavier, so after 30 seconds force
     /// is 8 with the default 4.
     /// </summary>
-    IEnumerator test()
+    IEnumerator RaiseDifficulty()
     {
         while (true)
         {
