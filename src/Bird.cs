@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 
 public class Bird : MonoBehaviour
 {
-    private Rigidbody2D birdRidgit2D;
+    private Rigidbody2D birdRigidbody2D;
     public static bool playerLife;
     public float force = 4f;
 
@@ -17,7 +17,7 @@ public class Bird : MonoBehaviour
         // Resets the time scale frozen by the crash, since statics and time scale survive a scene
         // reload.
         Time.timeScale = 1f;
-        birdRidgit2D = GetComponent<Rigidbody2D>();
+        birdRigidbody2D = GetComponent<Rigidbody2D>();
         playerLife = true;
     }
 
@@ -26,7 +26,7 @@ public class Bird : MonoBehaviour
     {
         if (Input.GetKeyDown(KeyCode.UpArrow))
         {
-            birdRidgit2D.velocity = new Vector3(0, force, 0);
+            birdRigidbody2D.velocity = new Vector3(0, force, 0);
 
         }
 
@@ -67,7 +67,7 @@ public class Bird : MonoBehaviour
         {
             yield return new WaitForSeconds(15f);
             force += 2f;
-            birdRidgit2D.gravityScale += 0.5f;
+            birdRigidbody2D.gravityScale += 0.5f;
         }
     }
 
