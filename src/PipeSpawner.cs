@@ -35,8 +35,8 @@ public class PipeSpawner : MonoBehaviour
             }
 
             // Random.Range accepts reversed bounds, so the gap height lands between -2.7 and 2.5.
-            float randomVI = Random.Range(2.5f, -2.7f);
-            GameObject walls = Instantiate(Pipes, new Vector3(10f, randomVI, 0), Quaternion.identity);
+            float randomHeight = Random.Range(2.5f, -2.7f);
+            GameObject walls = Instantiate(Pipes, new Vector3(10f, randomHeight, 0), Quaternion.identity);
             // At speed 5 the lifetime is 50000 seconds, so pipes mostly disappear through
             // DestroyWalls.
             Destroy(walls, DropDownMenu.speedPipes * 10000f);
