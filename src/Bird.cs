@@ -50,8 +50,7 @@ public class Bird : MonoBehaviour
 
     public void DestroyWalls()
     {
-        GameObject[] enemy = GameObject.FindGameObjectsWithTag("Enemy");
-        foreach (GameObject item in enemy)
+        foreach (GameObject item in GameObject.FindGameObjectsWithTag("Enemy"))
         {
             Destroy(item);
         }
